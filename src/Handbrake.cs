@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Handbrake : MonoBehaviour
+{
+    public Texture2D Handbrakes;
+    Rect BrakeRect;
+    VehicleControl Vc;
+
+    void Start()
+    {
+        // The rect is in GUI space, with the origin at the top left. Its size is the texture's
+        // pixel size, not scaled by Utils.
+        BrakeRect = new Rect(  Screen.width - Utils.getX(130f), Utils.getY(240), Handbrakes.width, Handbrakes.height);
+        Vc = FindObjectOfType(typeof(VehicleControl)) as VehicleControl;
+    }
+
+    void OnGUI()
+    {
+        if (!GameController.isPaused && !GameController.isGameover)
+        {
+            GUI.DrawTexture(BrakeRect, Handbrakes);
+        }
+    }
+
+    void Update()
+    {
+        if (!GameController.isPaused && !GameController.isGameover)
+        {
+            for (int i = 0; i < Input.touchCount; ++i)
+            {
+                Touch t = Input.GetTouch(i);
+                // Touch positions have their origin at the bottom left. Flipping y matches them to
+                // BrakeRect.
+                Vector3 v2 = new Vector3(t.position.x,(Screen.height- t.position.y));
+                if (t.phase == TouchPhase.Began)
+                {
+                    // BrakeCar is called both when a touch starts inside the rect and when it ends
+                    // inside it.
+                    if (BrakeRect.Contains(v2))
+                    {
+                        Vc.BrakeCar();
+                    }
+                }
+                if (t.phase == TouchPhase.Ended)
+                {
+                    if (BrakeRect.Contains(v2))
+                    {
+                        Vc.BrakeCar();
+                    }
+
+                }
+            }
+        }
+    }
+}
