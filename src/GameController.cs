@@ -364,8 +364,8 @@ public class GameController : MonoBehaviour
         {
             PlayerPrefs.SetInt("levels", PlayerPrefs.GetInt("levels") + 1);
         }
-        // Next is offered only for scene indices below 11, which are levels 1 to 9.
-        if (Application.loadedLevel < 11)
+        // Next is offered for scene indices below 21, which are levels 1 to 19.
+        if (Application.loadedLevel < 21)
         {
             Nextbutton.SetActive(true);
         }

@@ -49,6 +49,12 @@ public class LevelSelectionSceneScript : MonoBehaviour
                 }              
             }
 
+            if (hit.collider.gameObject == levelLockedDialogue)
+            {
+                levelLockedDialogue.SetActive(false);
+                IsShowLevelLockDialogue = false;
+            }
+
             if (hit.collider.gameObject == Backbutton)
             {
                 audio.PlayOneShot(sound_touch);
@@ -82,7 +88,8 @@ public class LevelSelectionSceneScript : MonoBehaviour
         }      
         else
         {
-           
+            levelLockedDialogue.SetActive(true);
+            IsShowLevelLockDialogue = true;
         }
     }
 
