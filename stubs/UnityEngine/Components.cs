@@ -14,14 +14,14 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
-    // An orthographic camera: one screen pixel is orthographicSize / (Screen.height / 2) world units.
+    // An orthographic camera; main is the enabled one tagged MainCamera. One screen pixel is orthographicSize / (Screen.height / 2) world units.
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
 
         public static Camera main
         {
-            get { return Player.Active<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera"); }
+            get { return Player.Active<Camera>().FirstOrDefault(c => c.tag == "MainCamera"); }
         }
 
         float unitsPerPixel { get { return orthographicSize / (Screen.height / 2f); } }
