@@ -14,7 +14,8 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
-    // An orthographic camera; main is the enabled one tagged MainCamera. One screen pixel is orthographicSize / (Screen.height / 2) world units.
+    // An orthographic camera; main is the enabled one tagged MainCamera. One screen pixel is
+    // orthographicSize / (Screen.height / 2) world units.
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
@@ -74,7 +75,7 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    public enum TextAnchor { UpperLeft, MiddleLeft, MiddleCenter }
+    public enum TextAnchor { MiddleLeft }
 
     public class TextMesh : Component
     {
