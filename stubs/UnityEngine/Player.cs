@@ -17,11 +17,9 @@ namespace UnityEngine
         /// <summary>Builds the scene of the given index; set by the host.</summary>
         public static Action<int> sceneBuilder;
 
-        /// <summary>A fresh device: no objects, no saved values, time at 0, an 800x480 screen.</summary>
+        /// <summary>A fresh device: no saved values, time at 0, an 800x480 screen. LoadLevel clears the scene.</summary>
         public static void Reset()
         {
-            objects.Clear();
-            started.Clear();
             PlayerPrefs.DeleteAll();
             Time.now = 0;
             Time.timeScale = 1f;
