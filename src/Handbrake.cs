@@ -5,6 +5,7 @@ public class Handbrake : MonoBehaviour
     public Texture2D Handbrakes;
     Rect BrakeRect;
     VehicleControl Vc;
+    int brakeFinger = -1;
 
     void Start()
     {
@@ -35,17 +36,19 @@ public class Handbrake : MonoBehaviour
                 if (t.phase == TouchPhase.Began)
                 {
                     // BrakeCar is called both when a touch starts inside the rect and when it ends
-                    // inside it.
+                    // inside it or that touch's finger lifts.
                     if (BrakeRect.Contains(v2))
                     {
                         Vc.BrakeCar();
+                        brakeFinger = t.fingerId;
                     }
                 }
                 if (t.phase == TouchPhase.Ended)
                 {
-                    if (BrakeRect.Contains(v2))
+                    if (BrakeRect.Contains(v2) || t.fingerId == brakeFinger)
                     {
                         Vc.BrakeCar();
+                        brakeFinger = -1;
                     }
 
                 }

@@ -19,7 +19,7 @@ public class PathShow : MonoBehaviour
                 if (AllPaths[i] != transform)
                 {
                     int prevPath = i - 1;
-                    Gizmos.color = Color.blue;
+                    Gizmos.color = Cgizmoz;
                     Gizmos.DrawLine(AllPaths[prevPath].position, AllPaths[i].position);
                 }
             }

@@ -8,6 +8,7 @@ public class RotateArrow : MonoBehaviour {
 	private float Steeringtemp;
 	private bool left;
 	private bool right;
+	private int steerFinger;
 	public static float  SteeringEular;
 	// Use this for initialization
 	void Start () {
@@ -35,25 +36,27 @@ public class RotateArrow : MonoBehaviour {
 				{
 					right=true;
 					left=false;
+					steerFinger=t.fingerId;
 				}
 				if(RightRect.Contains(vec))
 				{
 					left=true;
 					right=false;
+					steerFinger=t.fingerId;
 				}
 			}
 			
-			// A release only resets steering if it ends inside a button, so a finger slid off the
-			// button keeps steering.
+			// A release resets steering if it ends inside a button or is the finger that steers,
+			// so a finger slid off the button stops steering too.
 			if(t.phase==TouchPhase.Ended)
 			{
-				if(LeftRect.Contains(vec))
+				if(LeftRect.Contains(vec)||t.fingerId==steerFinger)
 				{
 					right=false;
 					Steeringtemp=0;
 					SteeringEular=0;
 				}
-				if(RightRect.Contains(vec))
+				if(RightRect.Contains(vec)||t.fingerId==steerFinger)
 				{
 					left=false;
 					Steeringtemp=0;

@@ -26,6 +26,11 @@ public class DrivingTests : HostTest
         Run("touch ended 700 200", "wait 0.04");
         Assert.Equal(0f, rear.brakeTorque);
 
+        // A finger slid off an arrow or the handbrake still releases it when lifted.
+        Run("touch began 50 100", "touch ended 400 300", "touch began 700 200", "touch ended 400 300", "wait 0.5");
+        Assert.Equal(0f, front.steerAngle);
+        Assert.Equal(0f, rear.brakeTorque);
+
         Assert.Contains("gui Handbrake", Run("show"));
         Assert.DoesNotContain("gui ", Run("click Pause", "show"));
     }

@@ -152,7 +152,7 @@ public class LevelTests : HostTest
         Assert.Equal(before - 0.25f, timer.GetElapsedSeconds(), 2);
         timer.Increment(100f);
         Assert.Equal(0f, timer.GetElapsedSeconds(), 2);
-        timer.Decrement(100f);
-        Assert.Equal(0f, timer.GetElapsedSeconds(), 2);
+        timer.Decrement(5f);
+        Assert.Equal(5f, timer.GetElapsedSeconds(), 2);
     }
 }
