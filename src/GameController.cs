@@ -88,7 +88,7 @@ public class GameController : MonoBehaviour
 
     void MoveTheLevelNumber()
     {
-        Sp = GameObject.Find("Names").GetComponent<SpriteRenderer>() as SpriteRenderer;
+        Sp = GameObject.Find("Names").GetComponent<SpriteRenderer>();
         // Scene 0 is the menu and scene 1 is the level picker, so scene 2 loads "Names/l1".
         Sprite name = Resources.Load("Names/l" + (Application.loadedLevel-1),typeof(Sprite)) as Sprite;
         Sp.sprite = name;

@@ -11,7 +11,7 @@ public class GangsterHeathBar : MonoBehaviour {
     void Start()
     {
         scrollBar = transform.GetComponent<UnityEngine.UI.Scrollbar>();
-        VehicleControl.Hb =new VehicleControl.HealthBar(healthBAr);
+        VehicleControl.Hb =healthBAr;
         Ws = new WaitForSeconds(2);
     }
 

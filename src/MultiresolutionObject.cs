@@ -12,29 +12,14 @@ public class MultiresolutionObject : MonoBehaviour {
 		// Layouts are scaled for landscape, so the orientation is forced first.
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 
-		Vector3 t = Camera.main.WorldToScreenPoint(render.transform.localScale);
-		
 		float width = Screen.width;
 		float height = Screen.height;
 		
 		float w = transform.localScale.x;
-		float h = transform.localScale.y;
 		
-		float npw, nph, cpw, cph; 
-		
-		npw = w*(480f/800f)*(height/width);
-  		nph = w*(480f/800f)*(width/height);
-		cpw = w*(800f/480f)*(width/height);
- 		cph = w*(800f/480f)*(height/width);
-		
-		float npw1, nph1, cpw1, cph1; 
-		
-		npw1 = h*(480f/800f)*(height/width);
-  		nph1 = h*(480f/800f)*(width/height);
-		cpw1 = h*(800f/480f)*(width/height);
- 		cph1 = h*(800f/480f)*(height/width);
+		float nph = w*(480f/800f)*(width/height);
         
    		// Width is scaled by (480/800) * (width/height). On an 800x480 screen the factor is 1. On
    		// a 1280x720 screen it is 0.6 * 1.778, about 1.067.

@@ -45,8 +45,7 @@ public class Timer : MonoBehaviour {
 		{
 			// Level time limits are indexed by scene index minus 2, so the first playable level is
 			// expected at index 2.
-			int temp=GameController.timePerLevel[Application.loadedLevel-2]-(int)seconds;
-			TM.text=temp.ToString();
+			TM.text=(GameController.timePerLevel[Application.loadedLevel-2]-(int)seconds).ToString();
 			
 			PlayerPrefs.SetInt("time",(int)seconds);
 		

@@ -137,7 +137,7 @@ public class TrafficCarController : MonoBehaviour {
 	void CollidersPower() 
 	{
 		//Adding power to vehicle
-		power = power * enginePower * 1f;
+		power = power * enginePower;
 		GetCollider(0).brakeTorque = 0F;
 		GetCollider(1).brakeTorque = 0F; 
 		GetCollider(2).brakeTorque = 0F; 

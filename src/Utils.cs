@@ -9,9 +9,7 @@ public class Utils
 	public static float getX(float valX)
 	{
 		float per =(valX/800)*100;
-		float val= (per /100) *Screen.width;
-		
-		return val;
+		return (per /100) *Screen.width;
 		
 	}
 	/// <summary>
@@ -20,9 +18,7 @@ public class Utils
 	public static float getY(float valY)
 	{
 		float per =(valY/480)*100;
-		float val= (per /100) *Screen.height;
-		
-		return val;
+		return (per /100) *Screen.height;
 	}
 	public bool isBackKeyPressed()
 	{
@@ -35,16 +31,12 @@ public class Utils
 	public static float percX(float valX)
 	{
 		float per =(valX/800)*100;
-		float val= (per /100) *Screen.width;
-		
-		return val;
+		return (per /100) *Screen.width;
 	}
 	public static float percY(float valY)
 	{
 		float per =(valY/480)*100;
-		float val= (per /100) *Screen.height;
-		
-		return val;
+		return (per /100) *Screen.height;
 
 	}
 

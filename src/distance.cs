@@ -9,8 +9,7 @@ public class distance : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// dis is computed but never used; only the speed is logged, every frame.
-		Vector3 dis=transform.position-currentpos;
+		// Only the speed is logged, every frame.
 		Debug.Log(rigidbody.velocity.magnitude);
 	}
 }
