@@ -5,9 +5,9 @@ public class RotateArrow : MonoBehaviour {
 	public Texture2D Right;
 	private Rect LeftRect;
 	private Rect RightRect;
-	private float Steeringtemp;
-	private bool left;
-	private bool right;
+	private float steering;
+	private bool steerRight;
+	private bool steerLeft;
 	private int steerFinger;
 	public static float  SteeringEular;
 	// Use this for initialization
@@ -30,18 +30,17 @@ public class RotateArrow : MonoBehaviour {
 			if(t.phase==TouchPhase.Began)
 			{
 				
-				// The left button sets the right flag and the right button the left flag; the
-				// flags are named opposite to the buttons.
+				// The left button steers left, to negative values, and the right button steers right.
 				if(LeftRect.Contains(vec))
 				{
-					right=true;
-					left=false;
+					steerLeft=true;
+					steerRight=false;
 					steerFinger=t.fingerId;
 				}
 				if(RightRect.Contains(vec))
 				{
-					left=true;
-					right=false;
+					steerRight=true;
+					steerLeft=false;
 					steerFinger=t.fingerId;
 				}
 			}
@@ -52,14 +51,14 @@ public class RotateArrow : MonoBehaviour {
 			{
 				if(LeftRect.Contains(vec)||t.fingerId==steerFinger)
 				{
-					right=false;
-					Steeringtemp=0;
+					steerLeft=false;
+					steering=0;
 					SteeringEular=0;
 				}
 				if(RightRect.Contains(vec)||t.fingerId==steerFinger)
 				{
-					left=false;
-					Steeringtemp=0;
+					steerRight=false;
+					steering=0;
 					SteeringEular=0;
 				}
 				
@@ -69,15 +68,15 @@ public class RotateArrow : MonoBehaviour {
 
 		// Steers by 0.1 per frame; the check runs before adding, so the value can pass the bound
 		// by one step, about 1.1 or -1.1.
-		if(left&&Steeringtemp<=1)
+		if(steerRight&&steering<=1)
 		{
-			Steeringtemp+=0.1f;
-			SteeringEular=Steeringtemp;
+			steering+=0.1f;
+			SteeringEular=steering;
 		}
-		if(right&&Steeringtemp>-1)
+		if(steerLeft&&steering>-1)
 		{
-			Steeringtemp-=0.1f;
-			SteeringEular=Steeringtemp;
+			steering-=0.1f;
+			SteeringEular=steering;
 		}
 	}
 
