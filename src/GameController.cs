@@ -34,14 +34,14 @@ public class GameController : MonoBehaviour
     public AudioClip Fail;
     public AudioClip Win;
 
-    Timer t;
+    Timer timer;
     private bool showads;
     
     private GameObject Siren;
     private bool sirenPlayed;
     public AudioSource[] sirensource;
    
-    SpriteRenderer Sp;
+    SpriteRenderer levelNameSprite;
     public GameObject InsideCamera;
     public GameObject CameraButton;
     Vector3 StartCameraposition;
@@ -83,24 +83,24 @@ public class GameController : MonoBehaviour
 
         MoveTheLevelNumber();
 
-        PL = FindObjectOfType(typeof(PoliceLights)) as PoliceLights;
+        policeLights = FindObjectOfType(typeof(PoliceLights)) as PoliceLights;
     }
 
     void MoveTheLevelNumber()
     {
-        Sp = GameObject.Find("Names").GetComponent<SpriteRenderer>();
+        levelNameSprite = GameObject.Find("Names").GetComponent<SpriteRenderer>();
         // Scene 0 is the menu and scene 1 is the level picker, so scene 2 loads "Names/l1".
         Sprite name = Resources.Load("Names/l" + (Application.loadedLevel-1),typeof(Sprite)) as Sprite;
-        Sp.sprite = name;
+        levelNameSprite.sprite = name;
 
         // The sprite slides to x 7.06 over 2.5 s and then MoveBack sends it to 20.9. The callback
         // is on this object, so oncompletetarget must point here.
-        iTween.MoveTo(Sp.gameObject, iTween.Hash("x", 7.06f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic, "oncomplete", "MoveBack", "oncompletetarget", transform.gameObject));
+        iTween.MoveTo(levelNameSprite.gameObject, iTween.Hash("x", 7.06f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic, "oncomplete", "MoveBack", "oncompletetarget", transform.gameObject));
     }
 
     void MoveBack()
     {
-        iTween.MoveTo(Sp.gameObject, iTween.Hash("x", 20.9f,  "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic));
+        iTween.MoveTo(levelNameSprite.gameObject, iTween.Hash("x", 20.9f,  "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic));
     }
 
     private void LateUpdate()
@@ -108,7 +108,7 @@ public class GameController : MonoBehaviour
 
     }
 
-    private PoliceLights PL;
+    private PoliceLights policeLights;
     private void Update()
     {
 
@@ -189,7 +189,7 @@ public class GameController : MonoBehaviour
                 // paused, not over, and only once Counter reports IsCameraAnimated.
                 if (hit.collider.gameObject == Siren && !Counter.Complete && !isPaused && !isGameover && Counter.IsCameraAnimated)
                 {
-                    PL.Ison();
+                    policeLights.ToggleSiren();
                 }
                 if (hit.collider.gameObject == CameraButton && !Counter.Complete && !isPaused && !isGameover && Counter.IsCameraAnimated)
                 {
@@ -214,11 +214,11 @@ public class GameController : MonoBehaviour
     void CreateTimer()
     {
         GameObject TimerObject = new GameObject("TimerGame");
-        t = TimerObject.AddComponent<Timer>();
+        timer = TimerObject.AddComponent<Timer>();
 
         // The duration is fixed at 100 here rather than read from timePerLevel.
-        t.SetTimeDuration(100);
-        t.Start();
+        timer.SetTimeDuration(100);
+        timer.Start();
     }
 
     private void GamePause()
@@ -289,7 +289,7 @@ public class GameController : MonoBehaviour
             isGameover = true;
             Timesup = true;
             showads = true;
-            t.pause();
+            timer.pause();
             LooseSound();
         }
 
@@ -298,7 +298,7 @@ public class GameController : MonoBehaviour
             StartCoroutine(GameComplete());
             isGameover = true;
             showads = true;
-            t.pause();
+            timer.pause();
             WinningSound();
         }
 
@@ -307,7 +307,7 @@ public class GameController : MonoBehaviour
             StartCoroutine(CivilianKilled());
             isGameover = true;
             showads = true;
-            t.pause();
+            timer.pause();
             LooseSound();
         }
 
@@ -355,7 +355,7 @@ public class GameController : MonoBehaviour
             Debug.Log("temp");
         }
         Gamedialoge.SetActive(true);
-        t.pause();
+        timer.pause();
        
         // A level is unlocked only when the highest unlocked level is beaten. With levels = 3,
         // winning scene 4 (level 3) gives 3 <= 3, so levels becomes 4. Replaying scene 3 gives 3
@@ -389,7 +389,7 @@ public class GameController : MonoBehaviour
         yield return new WaitForSeconds(2f);
         if (Application.platform == RuntimePlatform.Android)
         {
-            t.pause();
+            timer.pause();
         }
         Debug.Log("temp");
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The police car's siren. Ison switches it: while on, the lights flash in turn and the siren plays;
-/// when off, the lights are off and the siren stops.
+/// The police car's siren. ToggleSiren switches it: while on, the lights flash in turn and the siren
+/// plays; when off, the lights are off and the siren stops.
 /// </summary>
 public class PoliceLights : MonoBehaviour
 {
@@ -10,7 +10,7 @@ public class PoliceLights : MonoBehaviour
     public float flashTime = 0.25f;
     bool sirenOn;
 
-    public void Ison()
+    public void ToggleSiren()
     {
         sirenOn = !sirenOn;
         if (sirenOn)
