@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Hands healthBAr to VehicleControl as its HealthBar delegate. Each run waits 2 s and then shrinks
-/// the bar by 0.09.
+/// Hands ShrinkHealthBar to VehicleControl as its HealthBar delegate. Each run waits 2 s and then
+/// shrinks the bar by 0.09.
 /// </summary>
 public class GangsterHeathBar : MonoBehaviour {
 
@@ -11,15 +11,15 @@ public class GangsterHeathBar : MonoBehaviour {
     void Start()
     {
         scrollBar = transform.GetComponent<UnityEngine.UI.Scrollbar>();
-        VehicleControl.Hb =healthBAr;
-        Ws = new WaitForSeconds(2);
+        VehicleControl.Hb =ShrinkHealthBar;
+        delay = new WaitForSeconds(2);
     }
 
-    WaitForSeconds Ws;
+    WaitForSeconds delay;
 
-    IEnumerator healthBAr(float time)
+    IEnumerator ShrinkHealthBar(float time)
     {
-        yield return Ws;
+        yield return delay;
         scrollBar.size = scrollBar.size - .09f;
 
         // Below 0.07 it reports a civilian killed. Starting from 1.0, the eleventh hit leaves

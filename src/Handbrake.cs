@@ -32,12 +32,12 @@ public class Handbrake : MonoBehaviour
                 Touch t = Input.GetTouch(i);
                 // Touch positions have their origin at the bottom left. Flipping y matches them to
                 // BrakeRect.
-                Vector3 v2 = new Vector3(t.position.x,(Screen.height- t.position.y));
+                Vector3 guiPoint = new Vector3(t.position.x,(Screen.height- t.position.y));
                 if (t.phase == TouchPhase.Began)
                 {
                     // BrakeCar is called both when a touch starts inside the rect and when it ends
                     // inside it or that touch's finger lifts.
-                    if (BrakeRect.Contains(v2))
+                    if (BrakeRect.Contains(guiPoint))
                     {
                         Vc.BrakeCar();
                         brakeFinger = t.fingerId;
@@ -45,7 +45,7 @@ public class Handbrake : MonoBehaviour
                 }
                 if (t.phase == TouchPhase.Ended)
                 {
-                    if (BrakeRect.Contains(v2) || t.fingerId == brakeFinger)
+                    if (BrakeRect.Contains(guiPoint) || t.fingerId == brakeFinger)
                     {
                         Vc.BrakeCar();
                         brakeFinger = -1;

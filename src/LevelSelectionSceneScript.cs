@@ -69,22 +69,22 @@ public class LevelSelectionSceneScript : MonoBehaviour
         audio.PlayOneShot(sound_touch);
     }
    
-    public void CheckLevelLocked(int temp)
+    public void CheckLevelLocked(int levelIndex)
     {
         Debug.Log(unlockedLevels);
         audio.PlayOneShot(sound_touch);
-        // temp is zero-based. With levels = 3, indices 0 to 2 are playable. It stores the level
-        // number temp + 1 and loads scene temp + 2, because scenes 0 and 1 are the menu and the
-        // picker.
-        if (temp < unlockedLevels)
+        // levelIndex is zero-based. With levels = 3, indices 0 to 2 are playable. It stores the
+        // level number levelIndex + 1 and loads scene levelIndex + 2, because scenes 0 and 1 are
+        // the menu and the picker.
+        if (levelIndex < unlockedLevels)
         {
             if (Application.platform == RuntimePlatform.Android && !Application.isEditor)
             {
             }
-            PlayerPrefs.SetInt("level", temp + 1);
+            PlayerPrefs.SetInt("level", levelIndex + 1);
             PlayerPrefs.Save();          
             loading.SetActive(true);
-            Application.LoadLevel(temp +2);
+            Application.LoadLevel(levelIndex +2);
         }      
         else
         {
@@ -93,10 +93,10 @@ public class LevelSelectionSceneScript : MonoBehaviour
         }
     }
 
-    public void LevelLockDisplay(int temp)
+    public void LevelLockDisplay(int firstLocked)
     {
         // Pictures from the first locked index onward are drawn at half alpha.
-        for (int i = temp; i < Locks.Length; i++)
+        for (int i = firstLocked; i < Locks.Length; i++)
         {
             LevelPictures[i].GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, .5f);
         }
@@ -108,9 +108,9 @@ public class LevelSelectionSceneScript : MonoBehaviour
         Application.LoadLevel(0);
     }
 
-    public void CurrentLeveltoPlay(int CurrentLocked)
+    public void CurrentLeveltoPlay(int levelIndex)
     {
-        LevelPictures[CurrentLocked].animation.Play();
+        LevelPictures[levelIndex].animation.Play();
     }
 
 }

@@ -18,9 +18,9 @@ public class LightEnabled : MonoBehaviour {
     /// reverse lights off before each render.
     /// </summary>
     void OnPreRender(){
-        DisableTheLigh();
+        DisableTheLights();
     }
-    void DisableTheLigh()
+    void DisableTheLights()
     {
         if (startTime +6  > Time.time)
         {

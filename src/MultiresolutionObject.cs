@@ -19,11 +19,11 @@ public class MultiresolutionObject : MonoBehaviour {
 		
 		float w = transform.localScale.x;
 		
-		float nph = w*(480f/800f)*(width/height);
+		float scaledWidth = w*(480f/800f)*(width/height);
         
    		// Width is scaled by (480/800) * (width/height). On an 800x480 screen the factor is 1. On
    		// a 1280x720 screen it is 0.6 * 1.778, about 1.067.
-   		transform.localScale = new Vector3(nph, transform.localScale.y, transform.localScale.z); 
+   		transform.localScale = new Vector3(scaledWidth, transform.localScale.y, transform.localScale.z); 
         
         // x uses the same factor, so objects placed for an 800x480 layout keep their relative
         // spread on wider screens.

@@ -99,10 +99,10 @@ public class NewMainMenu : MonoBehaviour {
         Application.OpenURL(AdNetworkID_Android.MORE_APPS_URL);
     }
 
-    void Active(bool t) {
-        Play.GetComponent<Button>().interactable = t;
-        Feedback.GetComponent<Button>().interactable = t;
-        moreApps.GetComponent<Button>().interactable = t;
+    void Active(bool interactable) {
+        Play.GetComponent<Button>().interactable = interactable;
+        Feedback.GetComponent<Button>().interactable = interactable;
+        moreApps.GetComponent<Button>().interactable = interactable;
     }
 
 }

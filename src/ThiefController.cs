@@ -1,39 +1,39 @@
 using UnityEngine;
 
 public class ThiefController : MonoBehaviour {
-	private NavMeshAgent NM;
+	private NavMeshAgent agent;
 	public Transform Target;
 	[SerializeField]float Delaytime;
 	float StartTime;
-	bool check;
+	bool reversing;
 	// Use this for initialization
 	void Start () {
-		NM = GetComponent<NavMeshAgent>();
+		agent = GetComponent<NavMeshAgent>();
 		StartTime=Time.time;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(!VehicleControl.IsCollided&&!GameController.isGameover&&NM.enabled==true)
+		if(!VehicleControl.IsCollided&&!GameController.isGameover&&agent.enabled==true)
 		{
-			NM.SetDestination(Target.transform.position);
+			agent.SetDestination(Target.transform.position);
 
 		}
 		// Within 8 units of the target the agent is switched off so it stops pathing; beyond that
 		// it is switched back on.
 		if((Target.position-transform.position).magnitude<8f)
 		{
-			NM.enabled=false;
+			agent.enabled=false;
 		}
 		else
 		{
-			NM.enabled=true;
+			agent.enabled=true;
 		}
-		// The check flag makes the collision reaction run once: reverse and restart the timer.
-		if(VehicleControl.IsCollided&&check==false)
+		// The reversing flag makes the collision reaction run once: reverse and restart the timer.
+		if(VehicleControl.IsCollided&&reversing==false)
 		{
 			StartTime=Time.time;
-			check=true;
+			reversing=true;
 			GetComponent<AutoCarController>().AcceLvalue=-1F;
 		}
 		Delaytimer();
@@ -44,7 +44,7 @@ public class ThiefController : MonoBehaviour {
 		// restored; this also runs every frame with no collision.
 		if(StartTime+Delaytime<Time.time)
 		{
-			check=false;
+			reversing=false;
 			VehicleControl.IsCollided=false;
 			GetComponent<AutoCarController>().AcceLvalue=1F;
 		} 

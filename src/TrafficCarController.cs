@@ -75,7 +75,7 @@ public class TrafficCarController : MonoBehaviour {
 
 		if(apply_gas == false)
 		{
-			BrakesTheCAr();
+			BrakeTheCar();
 		}
 		
 		// Throttle and wheel spin only apply on frames with no obstacle seen.
@@ -107,8 +107,8 @@ public class TrafficCarController : MonoBehaviour {
 
 		// The waypoint is flattened to the car's height so that only the heading matters when
 		// measuring distance.
-		Vector3 temp=new Vector3(target[waypoint].transform.position.x,transform.position.y,target[waypoint].transform.position.z);
-		Vector3 relativeVect = transform.InverseTransformPoint(temp);
+		Vector3 flatTarget=new Vector3(target[waypoint].transform.position.x,transform.position.y,target[waypoint].transform.position.z);
+		Vector3 relativeVect = transform.InverseTransformPoint(flatTarget);
 		float newSteer = (relativeVect.x / relativeVect.magnitude) * 25F;
 		// Inside AreaforChangePAth the car moves on to the next waypoint, wrapping from the last
 		// back to 0.
@@ -149,7 +149,7 @@ public class TrafficCarController : MonoBehaviour {
 		GetCollider(3).motorTorque = power;
 	}
 	
-	void BrakesTheCAr()
+	void BrakeTheCar()
 	{
 		//Braking for applied for vehicle
 		GetCollider(0).motorTorque = 0F;
