@@ -3,16 +3,12 @@ using UnityEngine;
 public class MultiresolutionObject : MonoBehaviour {
     public float x;
     public float y;
-	
-	SpriteRenderer render;
 
 	// Use this for initialization
 	void Start () {
 		
 		// Layouts are scaled for landscape, so the orientation is forced first.
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		
-		render = gameObject.GetComponent<SpriteRenderer>();
 
 		float width = Screen.width;
 		float height = Screen.height;

@@ -1,10 +1,8 @@
 using UnityEngine;
 
 public class distance : MonoBehaviour {
-	Vector3 currentpos;
 	// Use this for initialization
 	void Start () {
-		currentpos=transform.position;
 	}
 	
 	// Update is called once per frame
